@@ -53,7 +53,9 @@ namespace Nokia.CareSuite.PlugIns.OmsiRefurbish.RefurbishDialog
             // Error is set before Dispose so the owner can read the outcome after the dialog
             // closes.
             Error = refurbishError;
-            // Dispose closes the form; null means the refurbish finished without error.
+            // Close ends ShowDialog and enables the owner again, which Dispose alone does not do
+            // everywhere; null means the refurbish finished without error.
+            Close();
             Dispose();
         }
 
