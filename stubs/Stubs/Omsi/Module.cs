@@ -88,7 +88,8 @@ namespace Nokia.Omsi.Module.v20
     }
 
     /// <summary>
-    /// The simulated phone's file, read as a <see cref="KeyValueFile"/>.
+    /// The simulated phone's file, read as a <see cref="KeyValueFile"/> (an empty value counts as
+    /// missing), and the worker thread that reads and refurbishes run on.
     /// </summary>
     internal static class PhoneFile
     {
@@ -118,7 +119,7 @@ namespace Nokia.Omsi.Module.v20
         internal static PhoneInfoResult Read(string phoneFile)
         {
             var values = KeyValueFile.Read(phoneFile);
-            Func<string, string> value = key => values.ContainsKey(key) ? values[key] : null;
+            Func<string, string> value = key => values.ContainsKey(key) && values[key].Length > 0 ? values[key] : null;
             if (value("FirmwareVersion") == null)
             {
                 throw new InvalidDataException(string.Format("{0} is not a phone file: it has no FirmwareVersion.", phoneFile));
