@@ -47,6 +47,7 @@ namespace Nokia.Omsi.Module.v20
     /// </summary>
     public class UpdatePhone
     {
+        private const int StepMilliseconds = 300;
         private static readonly string[] Activities = { "Preparing phone", "Erasing user data", "Flashing firmware {0}", "Restoring factory settings", "Refurbish done" };
         private readonly string phoneFile;
 
@@ -81,7 +82,7 @@ namespace Nokia.Omsi.Module.v20
                 {
                     handler(this, new ProgressEventArgs(step * 100 / (Activities.Length - 1), string.Format(Activities[step], firmware.Version)));
                 }
-                Thread.Sleep(PhoneFile.StepMilliseconds);
+                Thread.Sleep(StepMilliseconds);
             }
             return true;
         }
@@ -93,8 +94,6 @@ namespace Nokia.Omsi.Module.v20
     /// </summary>
     internal static class PhoneFile
     {
-        internal const int StepMilliseconds = 300;
-
         internal static Task<T> Run<T>(Func<T> work, AsyncCallback callback, object state)
         {
             var completion = new TaskCompletionSource<T>(state);
