@@ -16,8 +16,9 @@ namespace Nokia.CareSuite.PlugIns.OmsiRefurbish
     {
         private readonly IActionReporting reportSender;
         /// <summary>
-        /// Holds the reader of the read in progress so the completion callback can call EndRead on
-        /// the same instance; cleared once that read finishes.
+        /// Holds the reader of the latest read; cleared once a read finishes. Each read also passes
+        /// its reader as its state, so the completion callback ends it on the reader that began it
+        /// even when a newer read has replaced this one.
         /// </summary>
         private Nokia.Omsi.Module.v20.PhoneInfo phoneInfoReader;
         private string currentSoftwareVersion;
@@ -120,14 +121,14 @@ namespace Nokia.CareSuite.PlugIns.OmsiRefurbish
             this.phoneInfoReader = this.Omsi.GetPhoneInfo();
             // Completion arrives through the callback, possibly on a worker thread; the view
             // marshals its updates back to the UI thread.
-            this.phoneInfoReader.BeginRead(true, HandlePhoneInfoReadingCompleted, this);
+            this.phoneInfoReader.BeginRead(true, HandlePhoneInfoReadingCompleted, this.phoneInfoReader);
         }
 
         private void HandlePhoneInfoReadingCompleted(IAsyncResult asyncResult)
         {
             try
             {
-                var phoneInfoResult = this.phoneInfoReader.EndRead(false, asyncResult);
+                var phoneInfoResult = ((Nokia.Omsi.Module.v20.PhoneInfo)asyncResult.AsyncState).EndRead(false, asyncResult);
                 this.PhoneInformation = phoneInfoResult.PhoneInformation;
                 this.UpdateInformation = phoneInfoResult.UpdateInformation;
                 this.currentSoftwareVersion = this.PhoneInformation.FirmwareVersion.Version;

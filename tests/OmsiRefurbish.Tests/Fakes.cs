@@ -153,6 +153,11 @@ namespace OmsiRefurbish.Tests
 
         public RecordingDialogView Dialog { get; private set; }
 
+        /// <summary>
+        /// Called with each text as it is shown, on the thread that shows it.
+        /// </summary>
+        public Action<string> Showing { get; set; }
+
         public string[] Shown
         {
             get { lock (this.shown) { return this.shown.ToArray(); } }
@@ -212,6 +217,7 @@ namespace OmsiRefurbish.Tests
             {
                 this.shown.Add(text);
             }
+            this.Showing?.Invoke(text);
         }
     }
 }

@@ -47,6 +47,28 @@ namespace OmsiRefurbish.Tests
         }
 
         [Fact]
+        public void Reactivating_as_a_read_completes_still_shows_the_versions_of_the_new_read()
+        {
+            using (var bench = new Bench())
+            {
+                var view = new RecordingView(bench);
+                view.Showing = text =>
+                {
+                    if (text == "start: True" && view.Shown.Length == 4)
+                    {
+                        view.Presenter.Deactivate();
+                        view.Presenter.Activate();
+                    }
+                };
+                view.Presenter.Activate();
+
+                Bench.WaitFor(() => view.Shown.Length == 12);
+                Assert.Equal("start: True", view.Shown.Last(text => text.StartsWith("start: ")));
+                Assert.Equal(new[] { "current: 1.0", "new: 2.0" }, view.Shown.Skip(10));
+            }
+        }
+
+        [Fact]
         public void Successful_refurbish_shows_progress_and_completion_and_reports_success()
         {
             using (var bench = new Bench())
