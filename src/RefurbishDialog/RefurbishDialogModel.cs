@@ -122,7 +122,9 @@ namespace Nokia.CareSuite.PlugIns.OmsiRefurbish.RefurbishDialog
                 TryWriteRefurbishLog();
                 OnRefurbishCompleted(new RefurbishCompletedEventArgs(null));
             }
-            catch (Exception exception)
+            // Only a failed refurbish is caught here, so a completion handler that throws after a
+            // success does not turn it into a failure or raise RefurbishCompleted twice.
+            catch (Exception exception) when (!refurbishLogInformation.RefurbishSucceed)
             {
                 refurbishLogInformation.RefurbishSucceed = false;
                 refurbishLogInformation.RefurbishErrorText = exception.Message;
@@ -137,8 +139,9 @@ namespace Nokia.CareSuite.PlugIns.OmsiRefurbish.RefurbishDialog
         }
 
         /// <summary>
-        /// The log directory and format are always set, even when logging is disabled. Only
-        /// RefurbishLoggerException becomes a warning event; other exceptions reach the caller.
+        /// The log directory and format are always set, even when logging is disabled. Any exception,
+        /// such as a missing preference, becomes a warning event, so the log never changes the
+        /// refurbish outcome.
         /// </summary>
         private void TryWriteRefurbishLog()
         {
@@ -157,7 +160,7 @@ namespace Nokia.CareSuite.PlugIns.OmsiRefurbish.RefurbishDialog
                     refurbishLoggerWrapper.WriteLog(refurbishLogInformation);
                 }
             }
-            catch (RefurbishLoggerException exception)
+            catch (Exception exception)
             {
                 OnWarningAppeared(new RefurbishWarningEventArgs(exception));
             }
