@@ -18,7 +18,7 @@ namespace Nokia.CareSuite.PlugIns.OmsiRefurbish
         /// Receives everything the dialog needs to build its own model.
         /// </summary>
         void ShowRefurbishDialog(IOmsi omsi, PhoneInformation phoneInformation, UpdateInformation updateInformation, IRefurbishLoggerWrapper refurbishLoggerWrapper, IPreferences preferences);
-        void ShowSoftwareUpdateSucceeded(string message, bool sucess);
+        void ShowSoftwareUpdateSucceeded(string message, bool success);
         void ShowSoftwareUpdateFailed(string message, Exception exception);
     }
 }

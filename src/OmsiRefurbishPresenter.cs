@@ -68,9 +68,9 @@ namespace Nokia.CareSuite.PlugIns.OmsiRefurbish
         {
             // A null version from the model is turned into display text here, so the model can use
             // null for anything missing.
-            var currenSoftwareVersion = e.CurrentSoftwareVersion ?? Resources.SoftwareVersion_NotAvailable;
+            var currentSoftwareVersion = e.CurrentSoftwareVersion ?? Resources.SoftwareVersion_NotAvailable;
             var newSoftwareVersion = e.NewSoftwareVersion ?? Resources.UpdateSoftwareVersion_NotFound;
-            this.view.SetCurrentSoftwareVersion(currenSoftwareVersion);
+            this.view.SetCurrentSoftwareVersion(currentSoftwareVersion);
             this.view.SetNewSoftwareVersion(newSoftwareVersion);            
         }
 

@@ -74,20 +74,20 @@ namespace Nokia.CareSuite.PlugIns.OmsiRefurbish
             }
         }
 
-        void IOmsiRefurbishView.ShowSoftwareUpdateSucceeded(string message, bool sucess)
+        void IOmsiRefurbishView.ShowSoftwareUpdateSucceeded(string message, bool success)
         {
             if (this.InvokeRequired)
             {
                 // Re-entered through Invoke on the UI thread so the message box is shown with this
                 // control as its owner.
-                this.Invoke(new MethodInvoker(() => ((IOmsiRefurbishView)this).ShowSoftwareUpdateSucceeded(message, sucess)));
+                this.Invoke(new MethodInvoker(() => ((IOmsiRefurbishView)this).ShowSoftwareUpdateSucceeded(message, success)));
 
                 return;
             }
 
             using (var dialog = new MessageDialog(
                 message,
-                (sucess ? Properties.Resources.Success : Properties.Resources.Aborted)))
+                (success ? Properties.Resources.Success : Properties.Resources.Aborted)))
             {
                 dialog.ShowDialog(this);
             }
@@ -108,7 +108,7 @@ namespace Nokia.CareSuite.PlugIns.OmsiRefurbish
             }
         }
 
-        #region Activable Interface   
+        #region IActivatable Members
         /// <summary>
         /// Activates this instance.
         /// </summary>

@@ -24,7 +24,7 @@ namespace Nokia.CareSuite.PlugIns.OmsiRefurbish.RefurbishDialog
         /// The refurbish starts only when the view loads, so the view exists before any progress or
         /// completion event.
         /// </summary>
-        public void HandleRefurbisDialogViewLoad()
+        public void HandleRefurbishDialogViewLoad()
         {
             Model.StartRefurbish();
         }

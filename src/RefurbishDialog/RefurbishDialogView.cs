@@ -76,7 +76,7 @@ namespace Nokia.CareSuite.PlugIns.OmsiRefurbish.RefurbishDialog
 
         private void HandleRefurbishDialogViewLoad(object sender, EventArgs e)
         {
-            Presenter.HandleRefurbisDialogViewLoad();
+            Presenter.HandleRefurbishDialogViewLoad();
         }
     }
 }

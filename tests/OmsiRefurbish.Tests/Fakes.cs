@@ -111,7 +111,7 @@ namespace OmsiRefurbish.Tests
         public static RecordingDialogView Refurbish(IOmsi omsi, PhoneInformation phone, UpdateInformation update, IRefurbishLoggerWrapper logger, IPreferences preferences)
         {
             var view = new RecordingDialogView();
-            new RefurbishDialogPresenter(view, new RefurbishDialogModel(omsi, phone, update, logger, preferences)).HandleRefurbisDialogViewLoad();
+            new RefurbishDialogPresenter(view, new RefurbishDialogModel(omsi, phone, update, logger, preferences)).HandleRefurbishDialogViewLoad();
             Assert.True(view.Closed.Wait(TimeSpan.FromSeconds(10)), "The refurbish dialog did not close.");
             return view;
         }
@@ -201,7 +201,7 @@ namespace OmsiRefurbish.Tests
             this.Presenter.HandleOperationCompleted(this.Dialog.Error);
         }
 
-        public void ShowSoftwareUpdateSucceeded(string message, bool sucess)
+        public void ShowSoftwareUpdateSucceeded(string message, bool success)
         {
             this.Add("succeeded: " + message);
         }
