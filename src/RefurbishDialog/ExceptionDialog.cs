@@ -44,10 +44,10 @@ namespace Nokia.CareSuite.PlugIns.OmsiRefurbish.RefurbishDialog
         /// </summary>
         private void OnCopyButtonClick(object sender, EventArgs e)
         {
-            var clipboardThread = Thread.CurrentThread.GetApartmentState();
+            var apartmentState = Thread.CurrentThread.GetApartmentState();
             var exceptionMessage = string.Format("{0}\r\n{1}", Exception.Message, Exception.StackTrace);
 
-            if (clipboardThread == ApartmentState.STA)
+            if (apartmentState == ApartmentState.STA)
             {
                 CopyToClipboard(exceptionMessage);
                 return;

@@ -11,7 +11,7 @@ namespace Nokia.CareSuite.PlugIns.OmsiRefurbish.RefurbishDialog
         private Label errorMessageLabel;
         private PictureBox errorPictureBox;
         private CareSuiteButtonPanel careSuiteButtonPanel1;
-        private CareSuiteButton buttonThree;
+        private CareSuiteButton closeButton;
 
         public MessageDialog(string message, Image icon)
         {
@@ -27,7 +27,7 @@ namespace Nokia.CareSuite.PlugIns.OmsiRefurbish.RefurbishDialog
         /// clipped. For example, label height 100 with preferred height 130 makes the form 30
         /// taller. MinimumSize (400x240) stops the form from shrinking below that size.
         /// </summary>
-        private void WarningDialog_Load(object sender, System.EventArgs e)
+        private void HandleMessageDialogLoad(object sender, System.EventArgs e)
         {
             Size = new Size(Size.Width, Size.Height + (errorMessageLabel.GetPreferredSize(errorMessageLabel.Size).Height - errorMessageLabel.Size.Height));
         }
@@ -45,7 +45,7 @@ namespace Nokia.CareSuite.PlugIns.OmsiRefurbish.RefurbishDialog
         {
             var resources = new System.ComponentModel.ComponentResourceManager(typeof(MessageDialog));
             this.careSuiteButtonPanel1 = new Nokia.CareSuite.UI.Controls.CareSuiteButtonPanel();
-            this.buttonThree = new Nokia.CareSuite.UI.Controls.CareSuiteButton();
+            this.closeButton = new Nokia.CareSuite.UI.Controls.CareSuiteButton();
             this.errorMessageLabel = new System.Windows.Forms.Label();
             this.errorPictureBox = new System.Windows.Forms.PictureBox();
             this.careSuiteButtonPanel1.SuspendLayout();
@@ -54,23 +54,23 @@ namespace Nokia.CareSuite.PlugIns.OmsiRefurbish.RefurbishDialog
             // 
             // careSuiteButtonPanel1
             // 
-            this.careSuiteButtonPanel1.Controls.Add(this.buttonThree);
+            this.careSuiteButtonPanel1.Controls.Add(this.closeButton);
             this.careSuiteButtonPanel1.Dock = System.Windows.Forms.DockStyle.Bottom;
             this.careSuiteButtonPanel1.Location = new System.Drawing.Point(0, 145);
             this.careSuiteButtonPanel1.Name = "careSuiteButtonPanel1";
             this.careSuiteButtonPanel1.Size = new System.Drawing.Size(390, 63);
             this.careSuiteButtonPanel1.TabIndex = 1;
             // 
-            // buttonThree
+            // closeButton
             // 
-            this.buttonThree.BackColor = System.Drawing.Color.Transparent;
-            this.buttonThree.DialogResult = System.Windows.Forms.DialogResult.OK;
-            this.buttonThree.Location = new System.Drawing.Point(274, 16);
-            this.buttonThree.Name = "buttonThree";
-            this.buttonThree.Size = new System.Drawing.Size(94, 35);
-            this.buttonThree.TabIndex = 13;
-            this.buttonThree.Text = "Close";
-            this.buttonThree.UseVisualStyleBackColor = false;
+            this.closeButton.BackColor = System.Drawing.Color.Transparent;
+            this.closeButton.DialogResult = System.Windows.Forms.DialogResult.OK;
+            this.closeButton.Location = new System.Drawing.Point(274, 16);
+            this.closeButton.Name = "closeButton";
+            this.closeButton.Size = new System.Drawing.Size(94, 35);
+            this.closeButton.TabIndex = 13;
+            this.closeButton.Text = "Close";
+            this.closeButton.UseVisualStyleBackColor = false;
             // 
             // errorMessageLabel
             // 
@@ -115,7 +115,7 @@ namespace Nokia.CareSuite.PlugIns.OmsiRefurbish.RefurbishDialog
             this.Name = "MessageDialog";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
             this.Text = "Warning";
-            this.Load += new System.EventHandler(this.WarningDialog_Load);
+            this.Load += new System.EventHandler(this.HandleMessageDialogLoad);
             this.careSuiteButtonPanel1.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.errorPictureBox)).EndInit();
             this.ResumeLayout(false);

@@ -97,8 +97,8 @@ namespace Nokia.CareSuite.PlugIns.OmsiRefurbish.RefurbishDialog
             {
                 if (modelName.Contains("("))
                 {
-                    int bracketSign = modelName.IndexOf("(");
-                    string result = readModelName ? modelName.Substring(0, bracketSign - 1) : modelName.Substring(bracketSign + 1, modelName.Length - bracketSign - 2);
+                    int bracketIndex = modelName.IndexOf("(");
+                    string result = readModelName ? modelName.Substring(0, bracketIndex - 1) : modelName.Substring(bracketIndex + 1, modelName.Length - bracketIndex - 2);
                     return result;
                 }
             }

@@ -13,7 +13,7 @@ namespace Nokia.CareSuite.PlugIns.OmsiRefurbish.RefurbishDialog
             Model = model;
             Model.ProgressChanged += HandleModelProgressChanged;
             Model.RefurbishCompleted += HandleModelRefurbishCompleted;
-            Model.RefurbishLogWarningAppeared += HandleModelRefurbishLogWarningDialogAppeared;
+            Model.RefurbishLogWarningAppeared += HandleModelRefurbishLogWarningAppeared;
         }
 
         private IRefurbishDialogModel Model { get; set; }
@@ -41,7 +41,7 @@ namespace Nokia.CareSuite.PlugIns.OmsiRefurbish.RefurbishDialog
             View.SetOperationStatus(e.ProgressPercentage, e.Message, ProgressBarState.Normal);
         }
 
-        private void HandleModelRefurbishLogWarningDialogAppeared(object sender, RefurbishWarningEventArgs e)
+        private void HandleModelRefurbishLogWarningAppeared(object sender, RefurbishWarningEventArgs e)
         {
             View.ShowWarningDialog(e.LoggerError.Message);
         }
