@@ -98,8 +98,7 @@ namespace Nokia.CareSuite.PlugIns.OmsiRefurbish.RefurbishDialog
                 if (modelName.Contains("("))
                 {
                     int bracketIndex = modelName.IndexOf("(");
-                    string result = readModelName ? modelName.Substring(0, bracketIndex - 1) : modelName.Substring(bracketIndex + 1, modelName.Length - bracketIndex - 2);
-                    return result;
+                    return readModelName ? modelName.Substring(0, bracketIndex - 1) : modelName.Substring(bracketIndex + 1, modelName.Length - bracketIndex - 2);
                 }
             }
             catch (Exception ex)
